@@ -35,7 +35,6 @@ namespace Config.Tests
 	{
 		Directory.CreateDirectory(folder);
 		Environment.CurrentDirectory = folder;
-		Environment.SetEnvironmentVariable("DISPLAY_MODES", null);
 	}
 
 	public void Dispose()

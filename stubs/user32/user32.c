@@ -10,7 +10,6 @@
  * ****************************************************************************** */
 #include <stdio.h>
 #include <stdlib.h>
-#include <string.h>
 
 /* DEVMODE as Mono marshals Form1.DEVMODE: sequential, Ansi, enum as int */
 typedef struct {
@@ -55,7 +54,6 @@ int EnumDisplaySettings(const char *deviceName, int modeNum, DEVMODE *devMode)
 	const char *modes = getenv("DISPLAY_MODES");
 	int width, height, length, index = 0;
 
-	(void)deviceName;
 	if (modes == NULL)
 		return 0;
 
