@@ -381,6 +381,7 @@ namespace Config
 		double ratio = ((double)Screen.PrimaryScreen.Bounds.Width / (double)Screen.PrimaryScreen.Bounds.Height);
 
 		DEVMODE devMode = new DEVMODE();
+		devMode.dmSize = (short)Marshal.SizeOf(typeof(DEVMODE));
 		for (int modeNum = 0; EnumDisplaySettings(null, modeNum, ref devMode); modeNum++)
 		{
 			lstResolutions.Add(devMode.dmPelsWidth + " x " + devMode.dmPelsHeight);
@@ -460,6 +461,12 @@ namespace Config
 					// ****************
 					else if (conf == "Fullscreen") {
 						fullScreen = value;
+					}
+
+					// Set lang
+					// ****************
+					else if (conf == "Lang") {
+						cbLang.SelectedItem = (value == "\"fr\"") ? "Français" : "English";
 					}
 				}
 			}

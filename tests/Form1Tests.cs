@@ -122,7 +122,10 @@ namespace Config.Tests
 	[Fact]
 	public void StartShowsPreviousValuesAndAddsTheirResolution()
 	{
+		// The language that the system does not give
+		bool french = CultureInfo.InstalledUICulture.TwoLetterISOLanguageName == "fr";
 		File.WriteAllLines("Config.lua", new[] {
+			"Config.Lang = " + (french ? "\"en\";" : "\"fr\";"),
 			"-- Screen Resolution", "Config.Width = 800;", "Config.Height = 450;", "Config.Fullscreen = true;",
 			"Config.GlobalVolume = 40;", "Config.SoundVolume = 55;", "Config.MusicVolume = 10;" });
 		Open(W + "x" + H);
@@ -133,6 +136,7 @@ namespace Config.Tests
 		Assert.Equal(8, Find<TrackBar>("tbarGlobalVolume").Value);
 		Assert.Equal(11, Find<TrackBar>("tbarSoundVolume").Value);
 		Assert.Equal(2, Find<TrackBar>("tbarMusicVolume").Value);
+		Assert.Equal(french ? "English" : "Français", Find<ComboBox>("cbLang").SelectedItem);
 	}
 
 	[Fact]

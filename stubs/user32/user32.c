@@ -7,6 +7,7 @@
  * variable DISPLAY_MODES, read at each call, in its order:
  *     DISPLAY_MODES="1280x1024 1024x768 640x512"
  * Unset or empty: no modes.
+ * As on Windows, the call fails unless devMode->dmSize is set to the size of DEVMODE.
  * ****************************************************************************** */
 #include <stdio.h>
 #include <stdlib.h>
@@ -47,14 +48,14 @@ typedef struct {
 
 /// <summary>
 /// Fills devMode with the size of mode modeNum of DISPLAY_MODES.
-/// Returns non-zero, or 0 past the last mode.
+/// Returns non-zero, or 0 past the last mode or when dmSize is not sizeof(DEVMODE).
 /// </summary>
 int EnumDisplaySettings(const char *deviceName, int modeNum, DEVMODE *devMode)
 {
 	const char *modes = getenv("DISPLAY_MODES");
 	int width, height, length, index = 0;
 
-	if (modes == NULL)
+	if (modes == NULL || devMode->dmSize != sizeof(DEVMODE))
 		return 0;
 
 	while (sscanf(modes, " %dx%d%n", &width, &height, &length) == 2) {
