@@ -26,7 +26,7 @@ namespace Config
 	private System.Windows.Forms.GroupBox gbGeneral;
 	private System.Windows.Forms.GroupBox gbVolume;
 	private System.Windows.Forms.TrackBar tbarGlobalVolume;
-	private System.Windows.Forms.Label lblSounfVolume;
+	private System.Windows.Forms.Label lblSoundVolume;
 	private System.Windows.Forms.Label lblGlobalVolume;
 	private System.Windows.Forms.CheckBox ckbFullScreen;
 	private System.Windows.Forms.Label lblFullScreen;
@@ -121,7 +121,7 @@ namespace Config
 			this.lblMusicVolume = new System.Windows.Forms.Label();
 			this.tbarSoundVolume = new System.Windows.Forms.TrackBar();
 			this.tbarGlobalVolume = new System.Windows.Forms.TrackBar();
-			this.lblSounfVolume = new System.Windows.Forms.Label();
+			this.lblSoundVolume = new System.Windows.Forms.Label();
 			this.lblGlobalVolume = new System.Windows.Forms.Label();
 			this.btnSave = new System.Windows.Forms.Button();
 			this.btnLaunch = new System.Windows.Forms.Button();
@@ -213,7 +213,7 @@ namespace Config
 			this.gbVolume.Controls.Add(this.lblMusicVolume);
 			this.gbVolume.Controls.Add(this.tbarSoundVolume);
 			this.gbVolume.Controls.Add(this.tbarGlobalVolume);
-			this.gbVolume.Controls.Add(this.lblSounfVolume);
+			this.gbVolume.Controls.Add(this.lblSoundVolume);
 			this.gbVolume.Controls.Add(this.lblGlobalVolume);
 			this.gbVolume.Location = new System.Drawing.Point(12, 191);
 			this.gbVolume.Name = "gbVolume";
@@ -255,14 +255,14 @@ namespace Config
 			this.tbarGlobalVolume.Size = new System.Drawing.Size(198, 45);
 			this.tbarGlobalVolume.TabIndex = 4;
 			// 
-			// lblSounfVolume
+			// lblSoundVolume
 			// 
-			this.lblSounfVolume.AutoSize = true;
-			this.lblSounfVolume.Location = new System.Drawing.Point(6, 83);
-			this.lblSounfVolume.Name = "lblSounfVolume";
-			this.lblSounfVolume.Size = new System.Drawing.Size(81, 13);
-			this.lblSounfVolume.TabIndex = 2;
-			this.lblSounfVolume.Text = "Sound volume :";
+			this.lblSoundVolume.AutoSize = true;
+			this.lblSoundVolume.Location = new System.Drawing.Point(6, 83);
+			this.lblSoundVolume.Name = "lblSoundVolume";
+			this.lblSoundVolume.Size = new System.Drawing.Size(81, 13);
+			this.lblSoundVolume.TabIndex = 2;
+			this.lblSoundVolume.Text = "Sound volume :";
 			// 
 			// lblGlobalVolume
 			// 
@@ -359,7 +359,7 @@ namespace Config
 			this.lblFullScreen.Text = "Plein écran";
 			this.lblGlobalVolume.Text = "Volume global";
 			this.lblMusicVolume.Text = "Volume de la musique";
-			this.lblSounfVolume.Text = "Volume des sons";
+			this.lblSoundVolume.Text = "Volume des sons";
 			this.btnLaunch.Text = "Sauver et lancer Reckless Squad";
 			this.btnSave.Text = "Sauver la configuration";
 			
