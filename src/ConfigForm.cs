@@ -378,7 +378,7 @@ namespace Config
 		// Get list of available resolutions	
 		List<string> lstResolutions = new List<string>();
 
-		double ratio = ((double)Screen.PrimaryScreen.Bounds.Width / (double)Screen.PrimaryScreen.Bounds.Height);
+		double ratio = (double)Screen.PrimaryScreen.Bounds.Width / Screen.PrimaryScreen.Bounds.Height;
 
 		DEVMODE devMode = new DEVMODE();
 		devMode.dmSize = (short)Marshal.SizeOf(typeof(DEVMODE));
@@ -409,8 +409,7 @@ namespace Config
 	{
 		// Create config file if not exist
 		if (!File.Exists("Config.lua")) {
-			FileStream fs = File.Create("Config.lua");
-			fs.Close();
+			File.Create("Config.lua").Close();
 		}
 		
 		StreamReader file = new StreamReader("Config.lua");
